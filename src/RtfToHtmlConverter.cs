@@ -29,11 +29,9 @@ namespace RtfToHtml
                 retval += FB + "bold" + FBClose;
             }
 
-            // Only one text-decoration value is emitted; when both are set, underline wins and
-            // strike-through is dropped.
             if (ca.Underline)
             {
-                retval += FU + "underline" + FUClose;
+                retval += FU + "underline" + (ca.StrikeOut ? " line-through" : "") + FUClose;
             }
             else if (ca.StrikeOut)
             {

@@ -1,0 +1,2 @@
+#:project ../src/RtfToHtml.csproj
+Console.Write(new RtfToHtml.RtfToHtmlConverter().Convert(File.ReadAllText(args[0])));
